@@ -178,7 +178,7 @@ namespace DrawingPrimitives
 		public override bool LaserSpotIsInside(float x, float y, float radius, float outerRadius)
 		{
 			//this is the simple case - if the entire circle radius is smaller than the overall line - it is INSIDE
-			if ((((x - CenterPoint.X) * (x - CenterPoint.X))
+			if ((radius < Radius) && (((x - CenterPoint.X) * (x - CenterPoint.X))
 				+ ((y - CenterPoint.Y) * (y - CenterPoint.Y))) <
 				((Radius - radius) * (Radius - radius)))
 				return (true);

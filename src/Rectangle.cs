@@ -42,13 +42,13 @@ namespace DrawingPrimitives
 			tPoint = new PointF();
 			if (StartBoundary.Y < EndBoundary.Y)
 			{
-				x = StartBoundary.X;
+				x = Math.Min(StartBoundary.X, EndBoundary.X);
 				y = StartBoundary.Y;
 				limit = EndBoundary.Y;
 			}
 			else
 			{
-				x = EndBoundary.X;
+				x = Math.Min(StartBoundary.X, EndBoundary.X);
 				y = EndBoundary.Y;
 				limit = StartBoundary.Y;
 			}

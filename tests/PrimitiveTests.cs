@@ -49,14 +49,20 @@ namespace DrawingPrimitives.Tests
 		[Fact]
 		public void RectangleOutlineFromTwoCorners()
 		{
-			DrawingPrimitive rectangle = new DrawingPrimitives.Rectangle();
-			rectangle.EndBoundary = new PointF(3, 2);
-			rectangle.AddPoint(new PointF(9, 9));
-			rectangle.CalculatePoints();
 			float[] xy = { 0, 0, 0, 1, 0, 2, 1, 2, 2, 2, 3, 2, 3, 1, 3, 0, 2, 0, 1, 0 };
-			Assert.Equal(10, rectangle.NumberPoints);
-			for (int i = 0; i < 10; i++)
-				Assert.Equal(new PointF(xy[2 * i], xy[2 * i + 1]), rectangle.Points[i]);
+			// the same box from any pair of opposite corners
+			float[] corners = { 0, 0, 3, 2, 3, 0, 0, 2, 0, 2, 3, 0 };
+			for (int c = 0; c < corners.Length; c += 4)
+			{
+				DrawingPrimitive rectangle = new DrawingPrimitives.Rectangle();
+				rectangle.StartBoundary = new PointF(corners[c], corners[c + 1]);
+				rectangle.EndBoundary = new PointF(corners[c + 2], corners[c + 3]);
+				rectangle.AddPoint(new PointF(9, 9));
+				rectangle.CalculatePoints();
+				Assert.Equal(10, rectangle.NumberPoints);
+				for (int i = 0; i < 10; i++)
+					Assert.Equal(new PointF(xy[2 * i], xy[2 * i + 1]), rectangle.Points[i]);
+			}
 		}
 
 		[Fact]
@@ -111,6 +117,7 @@ namespace DrawingPrimitives.Tests
 			DrawingPrimitive circle = JobCircle();
 			Assert.True(circle.LaserSpotIsInside(50, 30, 5, 5));
 			Assert.False(circle.LaserSpotIsInside(90, 30, 5, 5));
+			Assert.False(circle.LaserSpotIsInside(50, 30, 40, 40));
 			DrawingPrimitive freehand = JobFreehand();
 			Assert.True(freehand.LaserSpotIsInside(20, 20, 2, 3));
 			Assert.False(freehand.LaserSpotIsInside(38, 20, 2, 3));
