@@ -40,15 +40,14 @@ namespace DrawingPrimitives
 
 			//for a square just fill the points with the extent values you already have.
 			tPoint = new PointF();
+			x = Math.Min(StartBoundary.X, EndBoundary.X);
 			if (StartBoundary.Y < EndBoundary.Y)
 			{
-				x = Math.Min(StartBoundary.X, EndBoundary.X);
 				y = StartBoundary.Y;
 				limit = EndBoundary.Y;
 			}
 			else
 			{
-				x = Math.Min(StartBoundary.X, EndBoundary.X);
 				y = EndBoundary.Y;
 				limit = StartBoundary.Y;
 			}
