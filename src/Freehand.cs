@@ -66,27 +66,27 @@ namespace DrawingPrimitives
 			PointF firstPoint = new PointF(0.0f, 0.0f);
 			PointF lastPoint = new PointF(0.0f, 0.0f);
 			int i = 0;
-			int done;
-			double closex;
+			int firstIndex;
+			double closeDistance;
 
 			firstPoint.X = ((PointF)Points[i]).X;
 			firstPoint.Y = ((PointF)Points[i]).Y;
-			done = i;
+			firstIndex = i;
 			i = NumberPoints - 1;
 			// Only the last point is checked, because every pass ends in break.
-			while (i > done)
+			while (i > firstIndex)
 			{
 				lastPoint.X = ((PointF)Points[i]).X;
 				lastPoint.Y = ((PointF)Points[i]).Y;
-				closex = Math.Sqrt(((lastPoint.X - firstPoint.X) * (lastPoint.X - firstPoint.X)) +
+				closeDistance = Math.Sqrt(((lastPoint.X - firstPoint.X) * (lastPoint.X - firstPoint.X)) +
 					((lastPoint.Y - firstPoint.Y) * (lastPoint.Y - firstPoint.Y)));
 				// reversescale turns the distance into pixels: 8 units at 0.5 gives 4, which
 				// closes when closeDistancePixels is 4 or more.
-				float closexScaled = (float)closex * reversescale;
+				float closeDistanceScaled = (float)closeDistance * reversescale;
 				// A NaN distance never closes the outline.
-				if (!float.IsNaN(closexScaled))
+				if (!float.IsNaN(closeDistanceScaled))
 				{
-					if (closexScaled <= closeDistancePixels)
+					if (closeDistanceScaled <= closeDistancePixels)
 					{
 						Points.Add(firstPoint);
 						NumberPoints++;
@@ -123,7 +123,7 @@ namespace DrawingPrimitives
 
 			PointF vtx0, vtx1, tvect;
 			float radiusSquared;
-			double x3;
+			double distanceSquared;
 
 			inside_flag = false;
 			vtx0 = new System.Drawing.PointF(0, 0);
@@ -149,8 +149,8 @@ namespace DrawingPrimitives
 				{
 					tvect.X = vtx1.X - x;
 					tvect.Y = vtx1.Y - y;
-					x3 = (tvect.X * tvect.X) + (tvect.Y * tvect.Y);
-					if (x3 < radiusSquared)
+					distanceSquared = (tvect.X * tvect.X) + (tvect.Y * tvect.Y);
+					if (distanceSquared < radiusSquared)
 						return (false);
 				}
 				// The sign of this cross product tells which side of the edge the spot lies on.

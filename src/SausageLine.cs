@@ -83,18 +83,18 @@ namespace DrawingPrimitives
 		/// </summary>
 		public override bool LaserSpotIsInside(float x, float y, float radius, float outerRadius)
 		{
-			double x3;
+			double distanceSquared;
 			double radiusSquared;
-			PointF test1;
+			PointF testPoint;
 
-			test1 = new PointF(0, 0);
+			testPoint = new PointF(0, 0);
 			radiusSquared = (double)((outerRadius * outerRadius));
 			for (int ilp = 0; ilp < NumberPoints; ilp++)
 			{
-				test1 = (PointF)Points[ilp];
-				x3 = ((test1.X - x) * (test1.X - x)) +
-					((test1.Y - y) * (test1.Y - y));
-				if (x3 <= radiusSquared)
+				testPoint = (PointF)Points[ilp];
+				distanceSquared = ((testPoint.X - x) * (testPoint.X - x)) +
+					((testPoint.Y - y) * (testPoint.Y - y));
+				if (distanceSquared <= radiusSquared)
 					return (true); //a point must be inside
 			}
 			return (false);
