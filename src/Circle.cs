@@ -190,9 +190,8 @@ namespace DrawingPrimitives
 		public override float CalcCutArea()
 		{
 			// Also stored in _Area; Radius 30 gives about 2827.4.
-			float area = Radius * Radius * (float)Math.PI;
-			_Area = area;
-			return area;
+			_Area = Radius * Radius * (float)Math.PI;
+			return (_Area);
 		}
 
 		public void AddToPoints(System.Drawing.PointF p, ref int index)

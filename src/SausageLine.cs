@@ -88,7 +88,7 @@ namespace DrawingPrimitives
 			PointF testPoint;
 
 			testPoint = new PointF(0, 0);
-			radiusSquared = (double)((outerRadius * outerRadius));
+			radiusSquared = outerRadius * outerRadius;
 			for (int ilp = 0; ilp < NumberPoints; ilp++)
 			{
 				testPoint = (PointF)Points[ilp];
