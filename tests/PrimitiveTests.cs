@@ -7,7 +7,7 @@ using Xunit;
 namespace DrawingPrimitives.Tests
 {
 	/// <summary>
-	/// One test for each job of JOBS.md, then the rules the jobs rest on.
+	/// One test for each thing the primitives do, then the rules they rest on.
 	/// </summary>
 	public class PrimitiveTests
 	{
@@ -18,14 +18,14 @@ namespace DrawingPrimitives.Tests
 			return (item);
 		}
 
-		private static DrawingPrimitive JobCircle()
+		private static DrawingPrimitive CircleInBox()
 		{
 			DrawingPrimitive circle = Make(new Circle(), 100, 60, 0, 0);
 			circle.CalculatePoints();
 			return (circle);
 		}
 
-		private static DrawingPrimitive JobFreehand()
+		private static DrawingPrimitive ClosedFreehand()
 		{
 			DrawingPrimitive freehand = Make(new Freehand(), 0, 0, 40, 0, 40, 40, 0, 40, 0, 8);
 			freehand.ClosePrimitive(4, 0.5f);
@@ -35,7 +35,7 @@ namespace DrawingPrimitives.Tests
 		[Fact]
 		public void CircleFromUserPoints()
 		{
-			DrawingPrimitive circle = JobCircle();
+			DrawingPrimitive circle = CircleInBox();
 			Assert.Equal(new PointF(0, 0), circle.StartBoundary);
 			Assert.Equal(new PointF(100, 60), circle.EndBoundary);
 			Assert.Equal(new PointF(50, 30), circle.CenterPoint);
@@ -114,11 +114,11 @@ namespace DrawingPrimitives.Tests
 		[Fact]
 		public void LaserSpotIsInside()
 		{
-			DrawingPrimitive circle = JobCircle();
+			DrawingPrimitive circle = CircleInBox();
 			Assert.True(circle.LaserSpotIsInside(50, 30, 5, 5));
 			Assert.False(circle.LaserSpotIsInside(90, 30, 5, 5));
 			Assert.False(circle.LaserSpotIsInside(50, 30, 40, 40));
-			DrawingPrimitive freehand = JobFreehand();
+			DrawingPrimitive freehand = ClosedFreehand();
 			Assert.True(freehand.LaserSpotIsInside(20, 20, 2, 3));
 			Assert.False(freehand.LaserSpotIsInside(38, 20, 2, 3));
 			Assert.False(freehand.LaserSpotIsInside(3, 9, 4, 3));
@@ -131,13 +131,13 @@ namespace DrawingPrimitives.Tests
 		[Fact]
 		public void CutAndCaptureAreas()
 		{
-			DrawingPrimitive circle = JobCircle();
+			DrawingPrimitive circle = CircleInBox();
 			Assert.Equal(2827.4f, circle.CalcCutArea(), 1);
 			Assert.Equal(circle.CalcCutArea(), circle.CalcCaptureArea());
 			DrawingPrimitive rectangle = new DrawingPrimitives.Rectangle();
 			rectangle.EndBoundary = new PointF(3, 2);
 			Assert.Equal(6f, rectangle.CalcCutArea());
-			DrawingPrimitive freehand = JobFreehand();
+			DrawingPrimitive freehand = ClosedFreehand();
 			Assert.Equal(1600f, freehand.CalcCutArea());
 			Assert.Equal(1600f, freehand.CalcCaptureArea());
 			DrawingPrimitive line = Make(new SausageLine(), 0, 0, 3, 4, 3, 10);
